@@ -7,7 +7,8 @@ using UnityEngine.UI;
 /// </summary>
 public class KinameticHandler : MonoBehaviour
 {
-	int totalBarriers;
+	//shared by the level's barriers
+	static int totalBarriers;
 	public Text barriersCount;
 	bool isComplete;
 	public int totalbarrierscount;
@@ -30,8 +31,6 @@ public class KinameticHandler : MonoBehaviour
 		if (other.gameObject.tag.Equals ("Player")) {
 			//call on barrier hit
 			SetKinameticFalse ();
-			// Untags the player object, so a second barrier trigger no longer matches "Player".
-			other.gameObject.tag = "Untagged";
 			// The tenth hit completes the level, because the count goes 0 to 9 and the hit after
 			// that finishes it.
 			if (totalBarriers == 9 && !isComplete) {
