@@ -35,6 +35,20 @@ public class HotelTests : SceneTest
 		return meter;
 	}
 
+	// the car leaves at half a meter, which empties, then comes back and stays 0.6 s
+	void Park (MonoBehaviour zone, Image meter)
+	{
+		Engine.Frame (0);
+		zone.gameObject.SendMessage ("OnTriggerEnter", car);
+		Assert.True (meter.enabled);
+		Engine.Frame (0.5f);
+		zone.gameObject.SendMessage ("OnTriggerExit", car);
+		Assert.Equal (0, meter.fillAmount);
+		Assert.False (meter.enabled);
+		zone.gameObject.SendMessage ("OnTriggerEnter", car);
+		Engine.Frame (0.6f);
+	}
+
 	[Fact]
 	public void AFullMeterAtTheHotelLocksTheCarAndCallsTheValet ()
 	{
@@ -45,15 +59,7 @@ public class HotelTests : SceneTest
 		foreach (GameObject o in new [] { hotel.exitcarbutton, hotel.parkingboypath, hotel.hotelparkingobjectivedialouge, valet.arrow })
 			o.SetActive (false);
 		PlayerPrefs.SetInt ("SelectedBus", 2);
-		Engine.Frame (0);
-		hotel.gameObject.SendMessage ("OnTriggerEnter", car);
-		Assert.True (hotel.parkingimage.enabled);
-		Engine.Frame (0.5f);
-		hotel.gameObject.SendMessage ("OnTriggerExit", car);
-		Assert.Equal (0, hotel.parkingimage.fillAmount);
-		Assert.False (hotel.parkingimage.enabled);
-		hotel.gameObject.SendMessage ("OnTriggerEnter", car);
-		Engine.Frame (0.6f);
+		Park (hotel, hotel.parkingimage);
 		Assert.True (hotel.hotelparkingpath.activeSelf);
 		Engine.Frame (0.6f);
 		Assert.True (hotel.car2.isKinematic);
@@ -100,14 +106,7 @@ public class HotelTests : SceneTest
 		final.car1.AddComponent<Rigidbody> ();
 		GameObject path = new GameObject ("parking path");
 		path.transform.SetParent (final.transform);
-		Engine.Frame (0);
-		final.gameObject.SendMessage ("OnTriggerEnter", car);
-		Assert.True (final.parkingimage.enabled);
-		Engine.Frame (0.5f);
-		final.gameObject.SendMessage ("OnTriggerExit", car);
-		Assert.Equal (0, final.parkingimage.fillAmount);
-		final.gameObject.SendMessage ("OnTriggerEnter", car);
-		Engine.Frame (0.6f);
+		Park (final, final.parkingimage);
 		Engine.Frame (0.6f);
 		Assert.True (final.car1.GetComponent<Rigidbody> ().isKinematic);
 		Assert.Equal (0.5f, final.car1com.transform.eulerAngles.y);
