@@ -11,12 +11,12 @@ public class Forcescript : MonoBehaviour {
 		check = false;
 	}
 
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics step
+	void FixedUpdate () {
 		if (check == true) {
 
 
-			// Applied every frame while check is set, so total push grows with frame rate.
+			// Applied every physics step while check is set, so the push does not depend on frame rate.
 			targert.GetComponent<Rigidbody>().AddForce(transform.forward*6000f , ForceMode.Impulse);
 			Debug.Log ("CALLED");
 		}

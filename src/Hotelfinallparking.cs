@@ -11,6 +11,7 @@ public class Hotelfinallparking : MonoBehaviour
 {
 	public Image parkingimage;
 	private bool Isfinalparking;
+	bool isComplete;
 	public GameObject car1;
 	public GameObject car2;
 	public GameObject car3;
@@ -64,7 +65,11 @@ public class Hotelfinallparking : MonoBehaviour
 				parkingimage.enabled = false;
 				gameObject.transform.FindChild ("parking path").gameObject.SetActive (false);
 		// The completion screen is delayed by one second so the "Level Complete" text shows first.
-		Invoke ("ShowgameComplete", 1f);
+		// scheduled once only
+		if (!isComplete) {
+			isComplete = true;
+			Invoke ("ShowgameComplete", 1f);
+		}
 		GameObject.Find("LevelEnd").GetComponent<Text>().text = "Level Complete . . .";
         }
 	}

@@ -10,7 +10,7 @@ public class KinameticHandler : MonoBehaviour
 	//shared by the level's barriers
 	static int totalBarriers;
 	public Text barriersCount;
-	bool isComplete;
+	static bool isComplete;
 	public int totalbarrierscount;
 	// Use this for initialization
 	void Start ()

@@ -11,12 +11,12 @@ public class forcescript2 : MonoBehaviour {
 		check = false;
 	}
 	
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics step
+	void FixedUpdate () {
 		if (check == true) {
 			
 			
-			// Same as the 6000 zone but with a larger impulse per frame.
+			// Same as the 6000 zone but with a larger impulse per physics step.
 			targert.GetComponent<Rigidbody>().AddForce(transform.forward*20000f , ForceMode.Impulse);
 			Debug.Log ("CALLED");
 		}

@@ -15,18 +15,25 @@ namespace UnityEngine
 		static List<(MonoBehaviour target, string method, float at)> invokes = new List<(MonoBehaviour, string, float)> ();
 		static List<(IEnumerator steps, int frame, float at)> routines = new List<(IEnumerator, int, float)> ();
 		static int frame;
+		static double physicsLeft;
 
-		// Start once and Update, then due Invokes and coroutines, then LateUpdate
+		// Start once, FixedUpdate for each 0.02 s physics step the frame holds and Update, then due
+		// Invokes and coroutines, then LateUpdate
 		public static void Frame (float seconds)
 		{
 			frame++;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
+			physicsLeft += Time.deltaTime;
+			int steps = (int)(physicsLeft / 0.02);
+			physicsLeft -= steps * 0.02;
 			foreach (MonoBehaviour b in Running ()) {
 				if (!b.started) {
 					b.started = true;
 					b.Call ("Start");
 				}
+				for (int i = 0; i < steps; i++)
+					b.Call ("FixedUpdate");
 				b.Call ("Update");
 			}
 			foreach (var i in invokes.Where (i => Time.time >= i.at).ToList ()) {
@@ -46,6 +53,7 @@ namespace UnityEngine
 		{
 			objects.Clear ();
 			invokes.Clear ();
+			physicsLeft = 0;
 			routines.Clear ();
 		}
 

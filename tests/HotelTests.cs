@@ -114,5 +114,9 @@ public class HotelTests : SceneTest
 		Assert.False (final.parkingimage.enabled || path.activeSelf);
 		AssertCompletes (gameplay);
 		Assert.Equal (1.5f, final.car1com.transform.eulerAngles.y);
+		// the panel is shown once, though the car stays
+		gameplay.gameComplete.SetActive (false);
+		Engine.Frame (1.1f);
+		Assert.False (gameplay.gameComplete.activeSelf);
 	}
 }

@@ -71,6 +71,11 @@ public class LevelTests : SceneTest
 		Assert.Equal ("Player", player.tag);
 		barriers [9].gameObject.SendMessage ("OnTriggerEnter", player);
 		AssertCompletes (gameplay);
+		// a later hit does not complete the level again
+		gameplay.gameComplete.SetActive (false);
+		barriers [0].gameObject.SendMessage ("OnTriggerEnter", player);
+		Engine.Frame (1.1f);
+		Assert.False (gameplay.gameComplete.activeSelf);
 	}
 
 	[Fact]
@@ -88,7 +93,7 @@ public class LevelTests : SceneTest
 		AssertCompletes (gameplay);
 	}
 
-	// a zone facing +x: each frame with a cube inside pushes the target by the impulse
+	// a zone facing +x: each physics step of 0.02 s with a cube inside pushes the target by the impulse
 	static void AssertPushes<T> (float impulse, Action<T, Transform> aim) where T : MonoBehaviour, new ()
 	{
 		T zone = Add<T> ();
@@ -103,10 +108,12 @@ public class LevelTests : SceneTest
 		zone.gameObject.SendMessage ("OnTriggerEnter", cube);
 		Engine.Frame (0.1f);
 		zone.gameObject.SendMessage ("OnTriggerExit", car);
-		Engine.Frame (0.1f);
+		// the same time in two frames pushes as much
+		Engine.Frame (0.05f);
+		Engine.Frame (0.05f);
 		zone.gameObject.SendMessage ("OnTriggerExit", cube);
 		Engine.Frame (0.1f);
-		Assert.Equal (2 * impulse, target.velocity.x, 0.01);
+		Assert.Equal (10 * impulse, target.velocity.x, 0.01);
 		Assert.Equal (0, target.velocity.z, 0.01);
 	}
 
