@@ -16,8 +16,8 @@ public class chnagequality : MonoBehaviour {
 		AudioListener.pause = false;
 		// Saved codes are 1, 2, 3; with no saved value, 2 is used. Other values leave toggles and
 		// quality untouched.
-		int z = PlayerPrefs.GetInt ("selectedQuality", 2);
-		if (z == 1) {
+		int savedQuality = PlayerPrefs.GetInt ("selectedQuality", 2);
+		if (savedQuality == 1) {
 			low.isOn = true;
 			simple.isOn = false;
 			high.isOn = false;
@@ -29,7 +29,7 @@ public class chnagequality : MonoBehaviour {
 			simple.interactable = true;
 			high.interactable = true;
 		}
-		if (z == 2) {
+		if (savedQuality == 2) {
 			simple.isOn = true;
 			low.isOn = false;
 			high.isOn = false;
@@ -38,7 +38,7 @@ public class chnagequality : MonoBehaviour {
 			low.interactable = true;
 			high.interactable = true;
 		}
-		if (z == 3) {
+		if (savedQuality == 3) {
 			high.isOn = true;
 			low.isOn = false;
 			simple.isOn = false;
