@@ -17,11 +17,11 @@ public class rampspawn : MonoBehaviour {
 	public void rampspawnclicked(){
 
 		// Places the ramp 10 units ahead of the car along its facing.
-		Vector3 direction = mycar.transform.position + (mycar.transform.forward * 10f);
+		Vector3 position = mycar.transform.position + (mycar.transform.forward * 10f);
 
 		// Fixed world tilt about Z; the car's heading is ignored.
 		Quaternion q = Quaternion.Euler (0f, 0f, 55.5475f);
 
-		Instantiate (ramp,direction,q);
+		Instantiate (ramp,position,q);
 	}
 }
