@@ -68,8 +68,7 @@ public class HotelParkingScript : MonoBehaviour
 			parkingimage.enabled = false;
 			// Defaults to car 1 when no bus was ever chosen, and a value outside 1 to 4 locks no
 			// car.
-			int busSelection = PlayerPrefs.GetInt ("SelectedBus", 1);
-			switch (busSelection) {
+			switch (PlayerPrefs.GetInt ("SelectedBus", 1)) {
 			case 1:
 				car1.isKinematic = true;
                     break;

@@ -35,8 +35,7 @@ public class Hotelfinallparking : MonoBehaviour
 		// This block runs on every frame while the meter stays full and the car stays inside, so
 		// the model keeps turning by 0.5 degrees each frame.
 		if (parkingimage.fillAmount == 1f && Isfinalparking == true) {
-					int busSelection = PlayerPrefs.GetInt ("SelectedBus", 1);
-					switch (busSelection) {
+					switch (PlayerPrefs.GetInt ("SelectedBus", 1)) {
 					case 1:
 					car1.GetComponent<Rigidbody> ().isKinematic = true;
                 //Rotation
